@@ -46,8 +46,7 @@ public class ControlPersonaje : MonoBehaviour
 
         //Salto 
         if(Input.GetKeyUp(KeyCode.UpArrow) && salto){
-            // A fixed impulse of 8 upward; Valorsalto plays no part in it.
-            controlPersonaje.GetComponent<Rigidbody2D>().AddForce(new Vector3(0,8), ForceMode2D.Impulse);
+            controlPersonaje.GetComponent<Rigidbody2D>().AddForce(new Vector3(0,Valorsalto), ForceMode2D.Impulse);
             
             GetComponent<AudioSource>().Play();
             

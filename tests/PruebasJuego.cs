@@ -26,10 +26,11 @@ public class PruebasJuego
     {
         Juego.Construir("Juego");
         Assert.Contains("salto=0.00 sonidos=0/0 ", Juego.Ejecutar("salta"));
+        Juego.Buscar("Personaje").GetComponent<ControlPersonaje>().Valorsalto = 12;
         Juego.Ejecutar("toca Personaje Suelo");
-        Assert.Contains("salto=8.00 sonidos=1/0 ", Juego.Ejecutar("salta"));
+        Assert.Contains("salto=12.00 sonidos=1/0 ", Juego.Ejecutar("salta"));
         Juego.Ejecutar("deja Personaje Suelo");
-        Assert.Contains("salto=8.00 sonidos=1/0 ", Juego.Ejecutar("salta"));
+        Assert.Contains("salto=12.00 sonidos=1/0 ", Juego.Ejecutar("salta"));
     }
 
     [Fact]
