@@ -89,6 +89,7 @@ public class Juego
             return;
         }
         Objeto("Suelo", 0, -1, "suelo");
+        Objeto("Suelo2", 10, -1, "suelo");
         Objeto("Comida1", 3, tag: "comida");
         Objeto("Comida2", 6, tag: "comida");
         Objeto("Enemigo1", 8, tag: "Enemigo");
@@ -143,7 +144,12 @@ public class Juego
             case "derecha": Cuadros(n, 1); break;
             case "izquierda": Cuadros(n, -1); break;
             case "espera": Cuadros(n, 0); break;
-            case "salta": Input.pulsadas = new HashSet<KeyCode> { KeyCode.UpArrow }; Cuadros(1, 0); break;
+            case "salta": // suelta la tecla en un cuadro sin paso de física, luego corre uno entero
+                Input.antes = new HashSet<KeyCode> { KeyCode.UpArrow };
+                Input.pulsadas = new();
+                Activos().ForEach(o => o.SendMessage("Update"));
+                Cuadros(1, 0);
+                break;
             case "ataca": Cuadros(n, 0, KeyCode.Space); break;
             case "iniciar": Buscar("UI").GetComponent<Inicio>().iniciarJuego(); Cuadros(1, 0); break;
             case "reiniciar": Buscar("UI").GetComponent<ControlVidas>().ReiniciarJuego(); Cuadros(1, 0); break;

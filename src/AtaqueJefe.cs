@@ -27,12 +27,11 @@ public class AtaqueJefe : MonoBehaviour {
     }
     
     public void crearBala (){
-        Instantiate (bala, new Vector3(
+        Transform nuevaBala = Instantiate (bala, new Vector3(
             transform.position.x,
             transform.position.y,
             transform.position.z),
             bala.rotation);
-        // This moves the prefab asset itself, not the copy that was just spawned.
-        bala.transform.position = transform.position;
+        nuevaBala.transform.position = transform.position;
     }
 }

@@ -24,13 +24,12 @@ public class ControlArma : MonoBehaviour
         if (cInfo.gameObject.tag=="Enemigo"){
         Debug.Log("Destruir enemigos");
         if(ControlAnimacionScript.atacar){
-           Instantiate(enemigoMuerto, new Vector3(
+           Transform carne = Instantiate(enemigoMuerto, new Vector3(
                 cInfo.gameObject.transform.position.x,
                 cInfo.gameObject.transform.position.y,
                 cInfo.gameObject.transform.position.z),
                 enemigoMuerto.rotation);
-            // This moves the prefab asset, not the spawned copy.
-            enemigoMuerto.transform.position = cInfo.gameObject.transform.position;
+            carne.transform.position = cInfo.gameObject.transform.position;
             Debug.Log("poner carne ");
             Destroy (cInfo.gameObject);
 

@@ -8,6 +8,7 @@ public class ControlPersonaje : MonoBehaviour
     public float velocidadMovimientoConejo;
     public float Valorsalto;
     bool salto;
+    bool saltoPedido;
     public Animator anim;
     public SpriteRenderer spriteRenderer;
     public GameObject arma; 
@@ -21,6 +22,10 @@ public class ControlPersonaje : MonoBehaviour
 
     void Update()
     {  
+        // La tecla se suelta en un cuadro que puede no tener paso de física: se guarda para FixedUpdate
+        if(Input.GetKeyUp(KeyCode.UpArrow)){
+            saltoPedido=true;
+        }
 
         // Esta línea dibuja el vector de detección del conejo, solo para fines de debug visualice los vectores en la interfaz de Unity
          Debug.DrawLine(transform.position, transform.position + -Vector3.up * distanciaDeteccion);
@@ -45,12 +50,13 @@ public class ControlPersonaje : MonoBehaviour
         anim.SetFloat("velocidad",velocidadMovimiento);
 
         //Salto 
-        if(Input.GetKeyUp(KeyCode.UpArrow) && salto){
+        if(saltoPedido && salto){
             controlPersonaje.GetComponent<Rigidbody2D>().AddForce(new Vector3(0,Valorsalto), ForceMode2D.Impulse);
             
             GetComponent<AudioSource>().Play();
             
         }
+        saltoPedido=false;
 
         // para rotar y cambiar de direccion
         if (Input.GetAxis("Horizontal") > 0.1f)

@@ -3,6 +3,7 @@ using UnityEngine;
 public class ControlSalto : MonoBehaviour
 {
     public ControlPersonaje controlPersonajeScript;
+    int suelos; // los "suelo" que toca ahora
 
     // Start is called before the first frame update
     void Start()
@@ -16,17 +17,17 @@ public class ControlSalto : MonoBehaviour
         
     }
     /// <summary>
-    /// A ground flag that leaving any single "suelo" collider clears, even if another "suelo" is
-    /// still being touched.
+    /// A ground flag that stays set while any "suelo" collider is still being touched.
     /// </summary>
     void OnCollisionEnter2D(Collision2D cInfo){
         if (cInfo.gameObject.tag=="suelo"){
+            suelos++;
             controlPersonajeScript.ControlSalto(true);
         }
     }
     void OnCollisionExit2D(Collision2D cInfo){
         if (cInfo.gameObject.tag=="suelo"){
-            controlPersonajeScript.ControlSalto(false);
+            controlPersonajeScript.ControlSalto(--suelos > 0);
         }
     }
 }

@@ -29,8 +29,12 @@ public class PruebasJuego
         Juego.Buscar("Personaje").GetComponent<ControlPersonaje>().Valorsalto = 12;
         Juego.Ejecutar("toca Personaje Suelo");
         Assert.Contains("salto=12.00 sonidos=1/0 ", Juego.Ejecutar("salta"));
+        // Sobre dos suelos, dejar uno no le quita el salto
+        Juego.Ejecutar("toca Personaje Suelo2");
         Juego.Ejecutar("deja Personaje Suelo");
-        Assert.Contains("salto=12.00 sonidos=1/0 ", Juego.Ejecutar("salta"));
+        Assert.Contains("salto=24.00 sonidos=2/0 ", Juego.Ejecutar("salta"));
+        Juego.Ejecutar("deja Personaje Suelo2");
+        Assert.Contains("salto=24.00 sonidos=2/0 ", Juego.Ejecutar("salta"));
     }
 
     [Fact]
