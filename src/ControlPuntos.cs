@@ -22,7 +22,7 @@ public class ControlPuntos : MonoBehaviour
              Destroy(cInfo.gameObject);
              puntaje=puntaje+10;
              // Score goes up 10 per "comida" item, so three items show "30".
-             puntos.text=puntaje+string.Empty;
+             puntos.text=puntaje.ToString();
          }
             
     }
